@@ -1,0 +1,139 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.Drawing.Text;
+using System.Windows.Forms;
+
+namespace FSX_GUI
+{
+    public partial class closeButton : UserControl
+    {
+        /// <summary>
+        /// state picks the look the fade heads toward: 0 normal, 1 hover, 2 pressed. transparency1
+        /// and transparency2 are the opacities of the hover and pressed layers, in percent.
+        /// </summary>
+        public int state;
+        public int transparency1;
+        public int transparency2;
+        public closeButton()
+        {
+            InitializeComponent();
+        }
+        /// <summary>
+        /// Draws the control-sized region of image that starts at position, with alpha scaled by
+        /// transparency/100. For example, 100 draws the image as stored.
+        /// </summary>
+        public void drawImage(Bitmap image, Point position, float transparency, Graphics graphics)
+        {
+            float[][] array = new float[5][];
+            array[0] = new float[]
+		{
+			1f,
+			0f,
+			0f,
+			0f,
+			0f
+		};
+            array[1] = new float[]
+		{
+			0f,
+			1f,
+			0f,
+			0f,
+			0f
+		};
+            array[2] = new float[]
+		{
+			0f,
+			0f,
+			1f,
+			0f,
+			0f
+		};
+            array[3] = new float[]
+		{
+			0f,
+			0f,
+			0f,
+			transparency / 100f,
+			0f
+		};
+            array[4] = new float[]
+		{
+			0f,
+			0f,
+			0f,
+			0f,
+			1f
+		};
+            float[][] newColorMatrix = array;
+            ColorMatrix matrixEffect = new ColorMatrix(newColorMatrix);
+            ImageAttributes imageAttributes = new ImageAttributes();
+            imageAttributes.SetColorMatrix(matrixEffect, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
+            graphics.DrawImage(image, new Rectangle(0, 0, this.Size.Width, this.Size.Height), position.X, position.Y, this.Size.Width, this.Size.Height, GraphicsUnit.Pixel, imageAttributes);
+        }
+
+        private void closeButton_MouseEnter(object sender, EventArgs e)
+        {
+            state = 1;
+            timer1.Enabled = true;
+        }
+
+        private void closeButton_MouseDown(object sender, MouseEventArgs e)
+        {
+            state = 2;
+            timer1.Enabled = true;
+        }
+
+        private void closeButton_MouseUp(object sender, MouseEventArgs e)
+        {
+            // Release goes back to hover, not normal, because the pointer is still over the
+            // control.
+            state = 1;
+            timer1.Enabled = true;
+        }
+
+        private void closeButton_MouseLeave(object sender, EventArgs e)
+        {
+            state = 0;
+            timer1.Enabled = true;
+        }
+
+        private void closeButton_Paint(object sender, PaintEventArgs e)
+        {
+            // The pressed layer is painted last so that it covers the hover layer.
+            drawImage(Properties.Resources.closeButton_normal, new Point(0, 0), 100f, e.Graphics);
+            drawImage(Properties.Resources.closeButton_hover, new Point(0, 0), transparency1, e.Graphics);
+            drawImage(Properties.Resources.closeButton_depressed, new Point(0, 0), transparency2, e.Graphics);
+        }
+
+        /// <summary>
+        /// Each tick fades a layer out by 10. It fades a layer in by two guarded steps of 10, so a
+        /// value left mid-fade stops at 100: 90 becomes 100, not 110. The timer stops once nothing
+        /// changes.
+        /// </summary>
+        private void timer1_Tick(object sender, EventArgs e)
+        {
+            Boolean refresh = false;
+            switch(state) {
+                case 0:
+                    if (transparency1 > 0) { transparency1-=10; refresh = true; }
+                    if (transparency2 > 0) { transparency2-=10; refresh = true; }
+                    break;
+                case 1:
+                    if (transparency1 < 100) { transparency1+=10; if (transparency1 < 100) { transparency1+=10; } refresh = true; }
+                    if (transparency2 > 0) { transparency2-=10; refresh = true; }
+                    break;
+                case 2:
+                    if (transparency1 < 100) { transparency1+=10; if (transparency1 < 100) { transparency1+=10; } refresh = true; }
+                    if (transparency2 < 100) { transparency2+=10; if (transparency2 < 100) { transparency2+=10; } refresh = true; }
+                    break;
+            }
+            if (refresh) {
+                this.Refresh();
+            } else {
+                timer1.Enabled = false;
+            }
+        }
+    }
+}
