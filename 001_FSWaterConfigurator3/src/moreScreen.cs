@@ -154,7 +154,7 @@ namespace FS_Water_Configurator_3 {
             languageBox1.ButtonText = language;
             // The flag image file is named after the language. For example, "English (UK)" loads
             // Language Flags\English (UK).gif under appPath. A missing file throws during load.
-            languageBox1.Icon = new Bitmap(appPath + "Language Flags\\" + language + ".gif");
+            languageBox1.Icon = new Bitmap((appPath + "Language Flags\\" + language + ".gif").Replace('\\', System.IO.Path.DirectorySeparatorChar));
             // The path is set before updateList, so the list is built from the Languages folder.
             languageBox1.Path = appPath + "Languages\\";
             languageBox1.updateList();

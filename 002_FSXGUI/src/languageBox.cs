@@ -120,8 +120,7 @@ namespace FSX_GUI
         }
 
         /// <summary>
-        /// Path must be set and should end with a separator, because each item name is what follows
-        /// the first _Path.Length characters of the full file path. For example, Path
+        /// Path must be set. Each item is the file's name without ".lng". For example, Path
         /// "X\Languages\" with file "X\Languages\English.lng" gives the item "English". Its flag is
         /// looked for as English.gif in Path with every "Languages" replaced by "Language Flags".
         /// </summary>
@@ -142,10 +141,10 @@ namespace FSX_GUI
                         continue;
                     }
                     string fixedFile = file.Remove(file.IndexOf(".lng"), 4);
-                    fixedFile = fixedFile.Remove(0, _Path.Length);
+                    fixedFile = System.IO.Path.GetFileName(fixedFile);
                     if (fileExists(_Path.Replace("Languages", "Language Flags") + @"\", fixedFile + ".gif"))
                     {
-                        this.contextMenuStrip1.Items.Add(fixedFile, new Bitmap(_Path.Replace("Languages", "Language Flags") + @"\" + fixedFile + ".gif"));
+                        this.contextMenuStrip1.Items.Add(fixedFile, new Bitmap((_Path.Replace("Languages", "Language Flags") + @"\" + fixedFile + ".gif").Replace('\\', System.IO.Path.DirectorySeparatorChar)));
                     }
                     else
                     {

@@ -1,0 +1,1 @@
+// Stand-in for the simulator's water shader (placeholder)
