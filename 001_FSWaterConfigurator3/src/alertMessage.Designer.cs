@@ -44,13 +44,13 @@ namespace FS_Water_Configurator_3 {
             // alertMessage
             // 
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
-            this.BackColor = System.Drawing.Color.FromArgb(247, 255, 247);
+            this.BackColor = System.Drawing.Color.FromArgb(221, 229, 246);
             this.ClientSize = new System.Drawing.Size(360, 224);
             this.ControlBox = false;
             this.Controls.Add(this.titleBar1);
             this.Controls.Add(this.descriptionPanel1);
             this.Controls.Add(this.bigButton1);
-            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.Name = "alertMessage";
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
