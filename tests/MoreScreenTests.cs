@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using FS_Water_Configurator_3;
 using FSX_GUI;
@@ -67,21 +66,6 @@ public class MoreScreenTests : IDisposable
         key.Close();
     }
 
-    static void Raise(Control control, string method, EventArgs e)
-    {
-        typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
-    }
-
-    static void Click(Control control)
-    {
-        Raise(control, "OnClick", EventArgs.Empty);
-    }
-
-    static T Field<T>(object owner, string name)
-    {
-        return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-    }
-
     Control Find(string name)
     {
         return form.Controls[name];
@@ -105,7 +89,7 @@ public class MoreScreenTests : IDisposable
             foreach (alertMessage dialog in Application.OpenForms.OfType<alertMessage>().Where(f => f.Visible).ToList())
             {
                 dialogs.Add(dialog.GetType().Name + " " + dialog.Text + ": " + dialog.text);
-                Click(dialog.Controls[button]);
+                Ui.Click(dialog.Controls[button]);
             }
         };
         answering.Start();
@@ -180,7 +164,7 @@ public class MoreScreenTests : IDisposable
         Start();
         Answer("bigButton1");
 
-        Click(Find("mediumButton1"));
+        Ui.Click(Find("mediumButton1"));
 
         Assert.Equal(original + Environment.NewLine, File.ReadAllText(app + "Shader Files/Water20.bak"));
         Assert.Equal(ShaderFile("Water20.sv1.new"), Shader());
@@ -198,7 +182,7 @@ public class MoreScreenTests : IDisposable
         Start();
         Answer("bigButton1");
 
-        Click(Find("mediumButton1"));
+        Ui.Click(Find("mediumButton1"));
 
         Assert.Equal(original, Shader());
         Assert.Equal("False", Stored("FSWCShader"));
@@ -213,7 +197,7 @@ public class MoreScreenTests : IDisposable
         Start();
         Answer("bigButton1");
 
-        Click(Find("mediumButton1"));
+        Ui.Click(Find("mediumButton1"));
 
         Assert.True(Directory.Exists(cache));
         Assert.Equal("False", Stored("FSWCShader"));
@@ -228,7 +212,7 @@ public class MoreScreenTests : IDisposable
         Start("FSWCShader", "True");
         Answer("bigButton1");
 
-        Click(Find("mediumButton2"));
+        Ui.Click(Find("mediumButton2"));
 
         Assert.Equal("backed up\r\n" + Environment.NewLine, Shader());
         Assert.False(Directory.Exists(cache));
@@ -245,7 +229,7 @@ public class MoreScreenTests : IDisposable
         Start("FSWCShader", "True");
         Answer("bigButton2");
 
-        Click(Find("mediumButton2"));
+        Ui.Click(Find("mediumButton2"));
 
         Assert.Equal(original, Shader());
         Assert.True(Directory.Exists(cache));
@@ -259,7 +243,7 @@ public class MoreScreenTests : IDisposable
         Start("FSWCShader", "True", "FSXShaderVersion", "2");
         Answer("bigButton1");
 
-        Click(Find("mediumButton3"));
+        Ui.Click(Find("mediumButton3"));
 
         Assert.Equal(ShaderFile("Water20.sv2.dft"), Shader());
         Assert.False(Directory.Exists(cache));
@@ -275,14 +259,14 @@ public class MoreScreenTests : IDisposable
         Start();
         Answer("bigButton1");
 
-        Click(Find("radioButton2"));
+        Ui.Click(Find("radioButton2"));
         Assert.Equal("2", Stored("FSXShaderVersion"));
         Assert.False(((FSX_GUI.radioButton)Find("radioButton1")).Checked);
         Assert.Equal(original, Shader());
         Assert.Empty(dialogs);
 
         form.fswcShader = true;
-        Click(Find("radioButton1"));
+        Ui.Click(Find("radioButton1"));
         Assert.Equal("1", Stored("FSXShaderVersion"));
         Assert.False(((FSX_GUI.radioButton)Find("radioButton2")).Checked);
         Assert.Equal(ShaderFile("Water20.sv1.new"), Shader());
@@ -298,12 +282,12 @@ public class MoreScreenTests : IDisposable
 
         box.Text = "/home/pilot/FSX";
         Assert.Equal("/home/pilot/FSX", Stored("FSXCFGPath"));
-        Raise(box, "OnLeave", EventArgs.Empty);
+        Ui.Raise(box, "OnLeave", EventArgs.Empty);
         Assert.Equal("/home/pilot/FSX\\", Stored("FSXCFGPath"));
 
-        FolderBrowserDialog browser = Field<FolderBrowserDialog>(form, "folderBrowserDialog1");
+        FolderBrowserDialog browser = Ui.Field<FolderBrowserDialog>(form, "folderBrowserDialog1");
         CloseOtherWindows(dialog => browser.SelectedPath = root);
-        Click(Find("smallButton1"));
+        Ui.Click(Find("smallButton1"));
         Assert.Equal(root, Find("textBox1").Text);
         Assert.Equal(root, Stored("FSXAppPath"));
     }
@@ -314,10 +298,10 @@ public class MoreScreenTests : IDisposable
         Start();
         FSX_GUI.trackBar slider = (FSX_GUI.trackBar)Find("trackBar1");
 
-        Raise(slider, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 300, 25, 0));
-        Raise(slider, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 300, 25, 0));
+        Ui.Raise(slider, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 300, 25, 0));
+        Ui.Raise(slider, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 300, 25, 0));
         Assert.Equal("4", Stored("SlideShowTimerIntervals"));
-        Click(Find("bigButton1"));
+        Ui.Click(Find("bigButton1"));
 
         Assert.Equal("5", Stored("SlideShowTimerIntervals"));
         Assert.False(form.Visible);
@@ -329,11 +313,10 @@ public class MoreScreenTests : IDisposable
         File.WriteAllText(app + "Languages/Deutsch.lng", "[moretitle]\ntext=Weitere Funktionen\n[done]\ntext=Fertig\n");
         File.Copy(app + "Language Flags/English (UK).gif", app + "Language Flags/Deutsch.gif");
         Start();
-        ContextMenuStrip menu = Field<ContextMenuStrip>(Find("languageBox1"), "contextMenuStrip1");
+        ContextMenuStrip menu = Ui.Field<ContextMenuStrip>(Find("languageBox1"), "contextMenuStrip1");
         Assert.Equal(new[] { "Deutsch", "English (UK)" }, menu.Items.Cast<ToolStripItem>().Select(i => i.Text).OrderBy(t => t));
 
-        typeof(ToolStrip).GetMethod("OnItemClicked", BindingFlags.NonPublic | BindingFlags.Instance)
-            .Invoke(menu, new object[] { new ToolStripItemClickedEventArgs(menu.Items.Cast<ToolStripItem>().First(i => i.Text == "Deutsch")) });
+        Ui.Choose(menu, menu.Items.Cast<ToolStripItem>().First(i => i.Text == "Deutsch"));
 
         Assert.Equal("Deutsch", Stored("Language"));
         Assert.Equal("Weitere Funktionen", form.Text);
@@ -347,7 +330,7 @@ public class MoreScreenTests : IDisposable
         List<string> shown = new List<string>();
         CloseOtherWindows(dialog => shown.Add(dialog.GetType().Name));
 
-        Click(Find("bigButton2"));
+        Ui.Click(Find("bigButton2"));
 
         Assert.True(File.Exists(app + "Help Files/English (UK)/introduction.htm"));
         Assert.Equal(new[] { "MessageBoxForm" }, shown);
@@ -359,9 +342,9 @@ public class MoreScreenTests : IDisposable
         Start();
         statusBar status = (statusBar)Find("statusBar1");
 
-        Raise(Find("mediumButton1"), "OnMouseEnter", EventArgs.Empty);
+        Ui.Raise(Find("mediumButton1"), "OnMouseEnter", EventArgs.Empty);
         Assert.Equal("Backs up the simulator's water shader and installs the FSWC shader.", status.ButtonText);
-        Raise(form, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 600, 130, 0));
+        Ui.Raise(form, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 600, 130, 0));
         Assert.Equal("", status.ButtonText);
     }
 
@@ -372,10 +355,10 @@ public class MoreScreenTests : IDisposable
         Point start = form.DesktopLocation;
 
         Cursor.Position = new Point(start.X + 20, start.Y + 10);
-        Raise(form, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 20, 10, 0));
+        Ui.Raise(form, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 20, 10, 0));
         Cursor.Position = new Point(start.X + 50, start.Y + 50);
-        Raise(form, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 50, 50, 0));
-        Raise(form, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 50, 50, 0));
+        Ui.Raise(form, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 50, 50, 0));
+        Ui.Raise(form, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 50, 50, 0));
 
         Assert.Equal(new Point(start.X + 30, start.Y + 40), form.DesktopLocation);
     }
@@ -392,8 +375,8 @@ public class MoreScreenTests : IDisposable
         answering.Tick += (sender, e) =>
         {
             if (!question.Visible) return;
-            shown = question.Text + " " + Field<descriptionPanel>(question, "descriptionPanel1").ButtonText + " " + Field<bigButton>(question, "bigButton1").ButtonText + "/" + Field<bigButton>(question, "bigButton2").ButtonText;
-            Click(question.Controls["bigButton2"]);
+            shown = question.Text + " " + Ui.Field<descriptionPanel>(question, "descriptionPanel1").ButtonText + " " + Ui.Field<bigButton>(question, "bigButton1").ButtonText + "/" + Ui.Field<bigButton>(question, "bigButton2").ButtonText;
+            Ui.Click(question.Controls["bigButton2"]);
         };
         answering.Start();
 
