@@ -186,7 +186,7 @@ public class MoreScreenTests : IDisposable
 
         Assert.Equal(original, Shader());
         Assert.Equal("False", Stored("FSWCShader"));
-        Assert.Equal(new[] { "alertMessage Alert: The shader file could not be written. Check that it is not read-only." }, dialogs);
+        Assert.Equal(new[] { "alertMessage Alert: The shader file could not be written because it is read-only." }, dialogs);
         Assert.True(Find("mediumButton1").Enabled);
     }
 
@@ -202,7 +202,7 @@ public class MoreScreenTests : IDisposable
         Assert.True(Directory.Exists(cache));
         Assert.Equal("False", Stored("FSWCShader"));
         // The backup step clears the cache too, so both steps give the alert.
-        Assert.Equal(Enumerable.Repeat("alertMessage Alert: The shader cache could not be cleared. Check that its files are not read-only.", 2), dialogs);
+        Assert.Equal(Enumerable.Repeat("alertMessage Alert: The shader cache could not be cleared because one of its files is read-only.", 2), dialogs);
     }
 
     [Fact]
