@@ -2,15 +2,6 @@ namespace FS_Water_Configurator_3 {
 
     partial class alertMessage {
 
-        private System.ComponentModel.IContainer components = null;
-
-        protected override void Dispose(bool disposing) {
-            if (disposing && (components != null)) {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
         private void InitializeComponent() {
             this.titleBar1 = new FSX_GUI.titleBar();
             this.descriptionPanel1 = new FSX_GUI.descriptionPanel();

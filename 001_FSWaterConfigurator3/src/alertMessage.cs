@@ -11,13 +11,14 @@ namespace FS_Water_Configurator_3 {
 
         public string text, appPath;
         protected string titleSection = "alert", buttonSection = "ok";
+        protected IniFile languageFile;
 
         public alertMessage() {
             InitializeComponent();
         }
 
         public virtual void setFromLanguage(string language) {
-            IniFile languageFile = new IniFile(appPath + "Languages\\" + language + ".lng");
+            languageFile = new IniFile(appPath + "Languages\\" + language + ".lng");
             titleBar1.ButtonText = languageFile.IniReadValue(titleSection, "title");
             Text = titleBar1.ButtonText;
             bigButton1.ButtonText = languageFile.IniReadValue(buttonSection, "text");

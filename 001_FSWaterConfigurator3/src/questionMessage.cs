@@ -1,5 +1,4 @@
 using System;
-using Ini;
 
 namespace FS_Water_Configurator_3 {
     /// <summary>
@@ -27,7 +26,7 @@ namespace FS_Water_Configurator_3 {
 
         public override void setFromLanguage(string language) {
             base.setFromLanguage(language);
-            bigButton2.ButtonText = new IniFile(appPath + "Languages\\" + language + ".lng").IniReadValue("no", "text");
+            bigButton2.ButtonText = languageFile.IniReadValue("no", "text");
         }
 
         private void bigButton1_Click(object sender, EventArgs e) {
