@@ -190,10 +190,15 @@ public class MoreScreenTests : IDisposable
         Assert.True(Find("mediumButton1").Enabled);
     }
 
-    [Fact]
-    public void SetShaderWithACacheThatCannotBeClearedAlertsAndLeavesTheFlag()
+    [Theory]
+    [InlineData("Water20.cache")]
+    [InlineData("Ocean/.Water20.cache")]
+    public void SetShaderWithACacheThatCannotBeClearedAlertsAndLeavesTheFlag(string readOnlyFile)
     {
-        File.SetAttributes(Directory.GetFiles(cache)[0], FileAttributes.ReadOnly);
+        string file = Path.Combine(cache, readOnlyFile);
+        Directory.CreateDirectory(Path.GetDirectoryName(file));
+        File.WriteAllText(file, "compiled");
+        File.SetAttributes(file, FileAttributes.ReadOnly);
         Start();
         Answer("bigButton1");
 

@@ -44,11 +44,13 @@ namespace FS_Water_Configurator_3 {
         /// </summary>
         public bool registryValueExists(string registryValuePath, string registryValueName) {
             bool registryValueExists = false;
-            if (Microsoft.Win32.Registry.LocalMachine.OpenSubKey(registryValuePath) == null) {
+            Microsoft.Win32.RegistryKey registryKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(registryValuePath);
+            if (registryKey == null) {
                 registryValueExists = false;
             }
             else {
-                if (Microsoft.Win32.Registry.LocalMachine.OpenSubKey(registryValuePath).GetValue(registryValueName) != null) registryValueExists = true;
+                if (registryKey.GetValue(registryValueName) != null) registryValueExists = true;
+                registryKey.Close();
             }
             return registryValueExists;
         }
@@ -57,7 +59,9 @@ namespace FS_Water_Configurator_3 {
             // The key is opened for writing although it is only read, so the call needs the same
             // access as registrySetValue.
             Microsoft.Win32.RegistryKey registryKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(registryValuePath, true);
-            return registryKey.GetValue(registryValueName).ToString();
+            string registryValue = registryKey.GetValue(registryValueName).ToString();
+            registryKey.Close();
+            return registryValue;
         }
 
         /// <summary>
@@ -75,15 +79,15 @@ namespace FS_Water_Configurator_3 {
         }
 
         /// <summary>
-        /// Checks only the files directly inside the folder, not its subfolders. An empty folder
-        /// passes. A file fails only when its attributes are exactly ReadOnly and nothing else.
+        /// Checks the files inside the folder and its subfolders. An empty folder passes. A file
+        /// fails when its attributes include ReadOnly.
         /// </summary>
         public bool folderAccessable(string folderPath) {
             bool accessable = true;
-            string[] allFiles = System.IO.Directory.GetFiles(folderPath);
+            string[] allFiles = System.IO.Directory.GetFiles(folderPath, "*", System.IO.SearchOption.AllDirectories);
             int loopCounter = 0, loopMax = allFiles.Length;
             while (loopCounter < loopMax) {
-                if (new System.IO.FileInfo(allFiles[loopCounter]).Attributes == System.IO.FileAttributes.ReadOnly) accessable = false;
+                if ((new System.IO.FileInfo(allFiles[loopCounter]).Attributes & System.IO.FileAttributes.ReadOnly) == System.IO.FileAttributes.ReadOnly) accessable = false;
                 loopCounter++;
             }
             return accessable;
@@ -95,9 +99,9 @@ namespace FS_Water_Configurator_3 {
 
         public bool fileAccessable(string folderPath, string fileName) {
             bool accessable = true;
-            // Passes unless the attributes equal ReadOnly alone. A file that carries ReadOnly
-            // together with another flag, such as Archive, compares unequal and passes.
-            if (new System.IO.FileInfo(folderPath + fileName).Attributes == System.IO.FileAttributes.ReadOnly) accessable = false;
+            // Fails when the file exists and its attributes include ReadOnly, alone or together
+            // with another flag such as Archive. A missing file passes, because it is created.
+            if (fileExists(folderPath, fileName) && (new System.IO.FileInfo(folderPath + fileName).Attributes & System.IO.FileAttributes.ReadOnly) == System.IO.FileAttributes.ReadOnly) accessable = false;
             return accessable;
         }
 
@@ -357,10 +361,12 @@ namespace FS_Water_Configurator_3 {
         private void moreScreen_Paint(object sender, PaintEventArgs e) {
             // Each divider is a darker line with a lighter copy one pixel right and one pixel
             // down, which draws a two-tone groove.
-            e.Graphics.DrawLine(new Pen(Color.FromArgb(181, 189, 206)), new Point(24, 358), new Point(616, 358));  // grouping line
-            e.Graphics.DrawLine(new Pen(Color.FromArgb(221, 229, 246)), new Point(25, 359), new Point(617, 359));  // grouping line
-            e.Graphics.DrawLine(new Pen(Color.FromArgb(181, 189, 206)), new Point(405, 366), new Point(405, 409));  // grouping line
-            e.Graphics.DrawLine(new Pen(Color.FromArgb(221, 229, 246)), new Point(406, 367), new Point(406, 410));  // grouping line
+            using (Pen darkPen = new Pen(Color.FromArgb(181, 189, 206)), lightPen = new Pen(Color.FromArgb(221, 229, 246))) {
+                e.Graphics.DrawLine(darkPen, new Point(24, 358), new Point(616, 358));  // grouping line
+                e.Graphics.DrawLine(lightPen, new Point(25, 359), new Point(617, 359));  // grouping line
+                e.Graphics.DrawLine(darkPen, new Point(405, 366), new Point(405, 409));  // grouping line
+                e.Graphics.DrawLine(lightPen, new Point(406, 367), new Point(406, 410));  // grouping line
+            }
         }
 
         public void setStatusBarText(string group) {
