@@ -202,6 +202,9 @@ public class ControlTests : IDisposable
         Ui.Choose(menu, items[longName]);
         Assert.Equal(new string('a', 31) + "...", box.ButtonText);
         Assert.Equal(longName.Remove(60) + "...", box.ActualText);
+        Ui.Animate(box);
+        Assert.False(Ui.Field<Timer>(box, "timer1").Enabled);
+        Assert.Equal(box.ButtonText, box.shownText);
     }
 
     [Fact]
@@ -222,6 +225,9 @@ public class ControlTests : IDisposable
         Assert.Equal(Color.FromArgb(0xa0, 0x30, 0x90).ToArgb(), box.Icon.GetPixel(8, 8).ToArgb());
         Assert.Equal(longName, box.ButtonText);
         Assert.Equal(new string('c', 34) + "...", box.ActualText);
+        Ui.Animate(box);
+        Assert.False(Ui.Field<Timer>(box, "timer1").Enabled);
+        Assert.Equal(longName, box.shownText);
     }
 
     [Fact]
@@ -238,9 +244,12 @@ public class ControlTests : IDisposable
         Assert.Equal(new[] { false, false, false }, new[] { play.Enabled, forward.Enabled, back.Enabled });
 
         pane.Image3 = new Bitmap(960, 180);
+        pane.BackImage = new Bitmap(320, 180);
+        using (Graphics g = Graphics.FromImage(pane.BackImage)) g.Clear(Color.Navy);
         pane.checkSubImages();
         pane.updateAnimation();
         Assert.Equal(3, pane.subImageCount);
+        Assert.Equal(Color.Navy.ToArgb(), pane.overlayingImage.GetPixel(2 * 320 + 160, 90).ToArgb());
         Assert.Equal(new[] { true, true, true, true }, new[] { play.Enabled, forward.Enabled, back.Enabled, ((playPauseButton)play).Play });
         Assert.True(Ui.Field<Timer>(pane, "timer2").Enabled);
 

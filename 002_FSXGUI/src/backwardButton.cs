@@ -7,6 +7,11 @@ namespace FSX_GUI
 {
     public partial class backwardButton : UserControl
     {
+        // The pictures are read from the resources once, not on every paint.
+        static readonly Bitmap normalImage = Properties.Resources.backwardButton_normal;
+        static readonly Bitmap hoverImage = Properties.Resources.backwardButton_hover;
+        static readonly Bitmap depressedImage = Properties.Resources.backwardButton_depressed;
+
         /// <summary>
         /// Animation target set by the mouse handlers: 0 resting, 1 hovered, 2 pressed. Any other
         /// value makes the next tick change nothing, which stops the timer.
@@ -37,11 +42,13 @@ namespace FSX_GUI
                 new float[] {0, 0, 0, transparency/ 100.0f, 0},
                 new float[] {0, 0, 0, 0, 1} }; 
             ColorMatrix colorMatrix = new ColorMatrix(ptsArray);
-            ImageAttributes imageAttrs = new ImageAttributes();
-            imageAttrs.SetColorMatrix(colorMatrix, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
-            // The source rectangle is control-sized and starts at position, so the bitmap is
-            // cropped, not scaled.
-            graphics.DrawImage(image, new Rectangle(0, 0, this.Size.Width, this.Size.Height), position.X, position.Y, this.Size.Width, this.Size.Height, GraphicsUnit.Pixel, imageAttrs);
+            using (ImageAttributes imageAttrs = new ImageAttributes())
+            {
+                imageAttrs.SetColorMatrix(colorMatrix, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
+                // The source rectangle is control-sized and starts at position, so the bitmap is
+                // cropped, not scaled.
+                graphics.DrawImage(image, new Rectangle(0, 0, this.Size.Width, this.Size.Height), position.X, position.Y, this.Size.Width, this.Size.Height, GraphicsUnit.Pixel, imageAttrs);
+            }
         }
 
 
@@ -78,9 +85,9 @@ namespace FSX_GUI
             if (this.Enabled)
             {
                 // Layers stack bottom-up, so pressed must stay last to cover hover.
-                drawImage(Properties.Resources.backwardButton_normal, new Point(0, 0), 100, e.Graphics);
-                drawImage(Properties.Resources.backwardButton_hover, new Point(0, 0), transparency1, e.Graphics);
-                drawImage(Properties.Resources.backwardButton_depressed, new Point(0, 0), transparency2, e.Graphics);
+                drawImage(normalImage, new Point(0, 0), 100, e.Graphics);
+                drawImage(hoverImage, new Point(0, 0), transparency1, e.Graphics);
+                drawImage(depressedImage, new Point(0, 0), transparency2, e.Graphics);
             }
         }
 

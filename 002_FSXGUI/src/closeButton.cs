@@ -8,6 +8,11 @@ namespace FSX_GUI
 {
     public partial class closeButton : UserControl
     {
+        // The pictures are read from the resources once, not on every paint.
+        static readonly Bitmap normalImage = Properties.Resources.closeButton_normal;
+        static readonly Bitmap hoverImage = Properties.Resources.closeButton_hover;
+        static readonly Bitmap depressedImage = Properties.Resources.closeButton_depressed;
+
         /// <summary>
         /// state picks the look the fade heads toward: 0 normal, 1 hover, 2 pressed. transparency1
         /// and transparency2 are the opacities of the hover and pressed layers, in percent.
@@ -68,9 +73,11 @@ namespace FSX_GUI
 		};
             float[][] newColorMatrix = array;
             ColorMatrix matrixEffect = new ColorMatrix(newColorMatrix);
-            ImageAttributes imageAttributes = new ImageAttributes();
-            imageAttributes.SetColorMatrix(matrixEffect, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
-            graphics.DrawImage(image, new Rectangle(0, 0, this.Size.Width, this.Size.Height), position.X, position.Y, this.Size.Width, this.Size.Height, GraphicsUnit.Pixel, imageAttributes);
+            using (ImageAttributes imageAttributes = new ImageAttributes())
+            {
+                imageAttributes.SetColorMatrix(matrixEffect, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
+                graphics.DrawImage(image, new Rectangle(0, 0, this.Size.Width, this.Size.Height), position.X, position.Y, this.Size.Width, this.Size.Height, GraphicsUnit.Pixel, imageAttributes);
+            }
         }
 
         private void closeButton_MouseEnter(object sender, EventArgs e)
@@ -102,9 +109,9 @@ namespace FSX_GUI
         private void closeButton_Paint(object sender, PaintEventArgs e)
         {
             // The pressed layer is painted last so that it covers the hover layer.
-            drawImage(Properties.Resources.closeButton_normal, new Point(0, 0), 100f, e.Graphics);
-            drawImage(Properties.Resources.closeButton_hover, new Point(0, 0), transparency1, e.Graphics);
-            drawImage(Properties.Resources.closeButton_depressed, new Point(0, 0), transparency2, e.Graphics);
+            drawImage(normalImage, new Point(0, 0), 100f, e.Graphics);
+            drawImage(hoverImage, new Point(0, 0), transparency1, e.Graphics);
+            drawImage(depressedImage, new Point(0, 0), transparency2, e.Graphics);
         }
 
         /// <summary>

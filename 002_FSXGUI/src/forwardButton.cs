@@ -16,6 +16,11 @@ namespace FSX_GUI
     /// </summary>
     public class forwardButton : UserControl
     {
+        // The pictures are read from the resources once, not on every paint.
+        static readonly Bitmap normalImage = Resources.forwardButton_normal;
+        static readonly Bitmap hoverImage = Resources.forwardButton_hover;
+        static readonly Bitmap depressedImage = Resources.forwardButton_depressed;
+
         /// <summary>
         /// state is 0 for idle, 1 for hover and 2 for pressed. The timer moves both transparencies
         /// toward the targets of that state.
@@ -44,11 +49,13 @@ namespace FSX_GUI
                                     new float[] {0, 0, 0, 0, 1}
                                };
             ColorMatrix colorMatrix = new ColorMatrix(ptsArray);
-            ImageAttributes imageAttributes = new ImageAttributes();
-            imageAttributes.SetColorMatrix(colorMatrix, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
-            graphics.DrawImage(image, new Rectangle(0, 0, this.Size.Width, this.Size.Height),
-                              position.X, position.Y, this.Size.Width, this.Size.Height, GraphicsUnit.Pixel,
-                              imageAttributes);
+            using (ImageAttributes imageAttributes = new ImageAttributes())
+            {
+                imageAttributes.SetColorMatrix(colorMatrix, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
+                graphics.DrawImage(image, new Rectangle(0, 0, this.Size.Width, this.Size.Height),
+                                  position.X, position.Y, this.Size.Width, this.Size.Height, GraphicsUnit.Pixel,
+                                  imageAttributes);
+            }
         }
 
         private void forwardButton_MouseEnter(object sender, EventArgs e)
@@ -82,9 +89,9 @@ namespace FSX_GUI
         {
             if (this.Enabled)
             {
-                drawImage(Resources.forwardButton_normal, new Point(0, 0), 100, e.Graphics);
-                drawImage(Resources.forwardButton_hover, new Point(0, 0), transparency1, e.Graphics);
-                drawImage(Resources.forwardButton_depressed, new Point(0, 0), transparency2, e.Graphics);
+                drawImage(normalImage, new Point(0, 0), 100, e.Graphics);
+                drawImage(hoverImage, new Point(0, 0), transparency1, e.Graphics);
+                drawImage(depressedImage, new Point(0, 0), transparency2, e.Graphics);
             }
         }
 

@@ -9,6 +9,11 @@ namespace FSX_GUI
 
     public partial class internetButton : UserControl
     {
+        // The pictures are read from the resources once, not on every paint.
+        static readonly Bitmap normalImage = Resources.internetButton_normal;
+        static readonly Bitmap hoverImage = Resources.internetButton_hover;
+        static readonly Bitmap depressedImage = Resources.internetButton_depressed;
+
         /// <summary>
         /// 0 means the pointer is outside, 1 hovering, 2 pressed; timer1_Tick fades toward it.
         /// </summary>
@@ -36,11 +41,13 @@ namespace FSX_GUI
             // / 100. At 50 each pixel keeps half its alpha, and at 0 the picture is invisible.
             var test = new float[][] { new float[] { 1, 0, 0, 0, 0 }, new float[] { 0, 1, 0, 0, 0 }, new float[] { 0, 0, 1, 0, 0 }, new float[] { 0, 0, 0, transparency / 100, 0 }, new float[] { 0, 0, 0, 0, 1 } };
             var test2 = new ColorMatrix(test);
-            var test3 = new ImageAttributes();
-            test3.SetColorMatrix(test2, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
-            // Copies a control-sized area of the picture, starting at position, onto the whole
-            // control.
-            graphics.DrawImage(image, new Rectangle(0, 0, this.Size.Width, this.Size.Height), position.X, position.Y, this.Size.Width, this.Size.Height, GraphicsUnit.Pixel, test3);
+            using (var test3 = new ImageAttributes())
+            {
+                test3.SetColorMatrix(test2, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
+                // Copies a control-sized area of the picture, starting at position, onto the whole
+                // control.
+                graphics.DrawImage(image, new Rectangle(0, 0, this.Size.Width, this.Size.Height), position.X, position.Y, this.Size.Width, this.Size.Height, GraphicsUnit.Pixel, test3);
+            }
         }
 
         [SuppressMessage("Microsoft.Usage", "CA2240:ImplementISerializableCorrectly", Justification = "Reviewed. Suppression is OK here.")]
@@ -76,10 +83,10 @@ namespace FSX_GUI
         [SuppressMessage("Microsoft.Usage", "CA2240:ImplementISerializableCorrectly", Justification = "Reviewed. Suppression is OK here.")]
         private void internetButton_Paint(object sender, PaintEventArgs e)
         {
-            this.drawImage(Resources.internetButton_normal, new Point(0, 0), this.transparency1, e.Graphics);
-            this.drawImage(Resources.internetButton_hover, new Point(0, 0), this.transparency1, e.Graphics);
+            this.drawImage(normalImage, new Point(0, 0), this.transparency1, e.Graphics);
+            this.drawImage(hoverImage, new Point(0, 0), this.transparency1, e.Graphics);
             // Drawn last so the pressed picture lies over the other two.
-            this.drawImage(Resources.internetButton_depressed, new Point(0, 0), this.transparency2, e.Graphics);
+            this.drawImage(depressedImage, new Point(0, 0), this.transparency2, e.Graphics);
         }
 
         [SuppressMessage("Microsoft.Usage", "CA2240:ImplementISerializableCorrectly", Justification = "Reviewed. Suppression is OK here.")]

@@ -18,6 +18,10 @@ namespace FSX_GUI
     /// </summary>
     public class languageBox : UserControl
     {
+        // The pictures are read from the resources once, not on every paint.
+        static readonly Bitmap normalImage = Resources.languageBox_normal;
+        static readonly Bitmap depressedImage = Resources.languageBox_depressed;
+
         /// <summary>
         /// _ActualText holds the picked name cut to at most 63 characters. ButtonText holds a
         /// shorter form for display.
@@ -104,19 +108,24 @@ namespace FSX_GUI
                                     new float[] {0, 0, 0, 0, 1}
                                };
             ColorMatrix colorMatrix = new ColorMatrix(ptsArray);
-            ImageAttributes imageAttributes = new ImageAttributes();
-            imageAttributes.SetColorMatrix(colorMatrix, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
-            graphics.DrawImage(image, new Rectangle(0, 0, this.Size.Width, this.Size.Height),
-                              position.X, position.Y, this.Size.Width, this.Size.Height, GraphicsUnit.Pixel,
-                              imageAttributes);
+            using (ImageAttributes imageAttributes = new ImageAttributes())
+            {
+                imageAttributes.SetColorMatrix(colorMatrix, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
+                graphics.DrawImage(image, new Rectangle(0, 0, this.Size.Width, this.Size.Height),
+                                  position.X, position.Y, this.Size.Width, this.Size.Height, GraphicsUnit.Pixel,
+                                  imageAttributes);
+            }
         }
 
         public void drawText(string text, Font font, Color color, int alpha, Rectangle region, Graphics graphics)
         {
-            StringFormat strFormat = new StringFormat();
-            strFormat.Alignment = StringAlignment.Near;
-            strFormat.LineAlignment = StringAlignment.Near;
-            graphics.DrawString(text, font, new SolidBrush(Color.FromArgb(2 * alpha, color.R, color.G, color.B)), new Rectangle(region.X, region.Y, region.Width, region.Height-4), strFormat);
+            using (StringFormat strFormat = new StringFormat())
+            using (SolidBrush textBrush = new SolidBrush(Color.FromArgb(2 * alpha, color.R, color.G, color.B)))
+            {
+                strFormat.Alignment = StringAlignment.Near;
+                strFormat.LineAlignment = StringAlignment.Near;
+                graphics.DrawString(text, font, textBrush, new Rectangle(region.X, region.Y, region.Width, region.Height-4), strFormat);
+            }
         }
 
         /// <summary>
@@ -174,8 +183,8 @@ namespace FSX_GUI
         private void languageBox_Paint(object sender, PaintEventArgs e)
         {
             e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
-            drawImage(Resources.languageBox_normal, new Point(0, 0), 100, e.Graphics);
-            drawImage(Resources.languageBox_depressed, new Point(0, 0), transparency1, e.Graphics);
+            drawImage(normalImage, new Point(0, 0), 100, e.Graphics);
+            drawImage(depressedImage, new Point(0, 0), transparency1, e.Graphics);
             // Drawing from source offset -3,-3 places the icon 3 pixels right of and below the
             // control's corner.
             if (shownIcon != null)
@@ -199,9 +208,8 @@ namespace FSX_GUI
                     if (transparency1 > 0)
                     {
                         transparency1 -= 10;
+                        animationRunning = true;
                     }
-
-                    animationRunning = true;
 
                     break;
 
@@ -210,9 +218,9 @@ namespace FSX_GUI
                     if (transparency1 < 100)
                     {
                         transparency1 += 20;
+                        animationRunning = true;
                     }
 
-                    animationRunning = true;
                     break;
             }
 
@@ -232,6 +240,8 @@ namespace FSX_GUI
             if (transparency2 == 0)
             {
                 shownText = ButtonText;
+                // The icon faded out is disposed, as nothing draws it again.
+                if (shownIcon != _Icon && shownIcon != null) shownIcon.Dispose();
                 shownIcon = _Icon;
             }
 
@@ -240,9 +250,8 @@ namespace FSX_GUI
                 if (transparency2 < 100)
                 {
                     transparency2 += 10;
+                    animationRunning = true;
                 }
-
-                animationRunning = true;
             }
 
             if (animationRunning == true)
@@ -305,8 +314,10 @@ namespace FSX_GUI
                     ButtonText += "...";
                 }
 
-                // A new Bitmap is made so the icon is separate from the menu's image. The event
-                // fires after the text and icon are set, so handlers read the new values.
+                // A new Bitmap is made so the icon is separate from the menu's image. The old icon
+                // is disposed unless it is still shown. The event fires after the text and icon are
+                // set, so handlers read the new values.
+                if (_Icon != shownIcon && _Icon != null) _Icon.Dispose();
                 _Icon = new Bitmap(e.ClickedItem.Image);
                 OnLanguageChanged(new System.EventArgs());
             }

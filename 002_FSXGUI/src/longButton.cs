@@ -15,6 +15,12 @@ namespace FSX_GUI
     /// </summary>
     public class longButton : UserControl
     {
+        // The pictures are read from the resources once, not on every paint.
+        static readonly Bitmap disabledImage = Resources.longButton_disabled;
+        static readonly Bitmap normalImage = Resources.longButton_normal;
+        static readonly Bitmap hoverImage = Resources.longButton_hover;
+        static readonly Bitmap depressedImage = Resources.longButton_depressed;
+
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.Timer timer1;
 
@@ -98,11 +104,13 @@ namespace FSX_GUI
                                     new float[] {0, 0, 0, 0, 1}
                                };
             ColorMatrix colorMatrix = new ColorMatrix(ptsArray);
-            ImageAttributes imageAttributes = new ImageAttributes();
-            imageAttributes.SetColorMatrix(colorMatrix, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
-            graphics.DrawImage(image, new Rectangle(0, 0, this.Size.Width, this.Size.Height),
-                              position.X, position.Y, this.Size.Width, this.Size.Height, GraphicsUnit.Pixel,
-                              imageAttributes);
+            using (ImageAttributes imageAttributes = new ImageAttributes())
+            {
+                imageAttributes.SetColorMatrix(colorMatrix, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
+                graphics.DrawImage(image, new Rectangle(0, 0, this.Size.Width, this.Size.Height),
+                                  position.X, position.Y, this.Size.Width, this.Size.Height, GraphicsUnit.Pixel,
+                                  imageAttributes);
+            }
         }
 
         /// <summary>
@@ -111,10 +119,13 @@ namespace FSX_GUI
         /// </summary>
         public void drawText(string text, Font font, Color color, int alpha, Rectangle region, Graphics graphics)
         {
-            StringFormat strFormat = new StringFormat();
-            strFormat.Alignment = StringAlignment.Center;
-            strFormat.LineAlignment = StringAlignment.Center;
-            graphics.DrawString(text, font, new SolidBrush(Color.FromArgb(2 * alpha, color.R, color.G, color.B)), new Rectangle(region.X, region.Y, region.Width, region.Height-4), strFormat);
+            using (StringFormat strFormat = new StringFormat())
+            using (SolidBrush textBrush = new SolidBrush(Color.FromArgb(2 * alpha, color.R, color.G, color.B)))
+            {
+                strFormat.Alignment = StringAlignment.Center;
+                strFormat.LineAlignment = StringAlignment.Center;
+                graphics.DrawString(text, font, textBrush, new Rectangle(region.X, region.Y, region.Width, region.Height-4), strFormat);
+            }
         }
 
         private void longButton_MouseEnter(object sender, EventArgs e)
@@ -149,18 +160,18 @@ namespace FSX_GUI
         private void longButton_Paint(object sender, PaintEventArgs e)
         {
             e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
-            drawImage(Resources.longButton_disabled, new Point(0, 0), 100, e.Graphics);
+            drawImage(disabledImage, new Point(0, 0), 100, e.Graphics);
             drawText(ButtonText, Font, Color.FromArgb(153, 158, 187), 100, new Rectangle(new Point(0, 0), Size), e.Graphics);
 
             // A disabled button stops after the grey pass, so the hover and press fades never
             // show.
             if (this.Enabled == true)
             {
-                drawImage(Resources.longButton_normal, new Point(0, 0), 100, e.Graphics);
+                drawImage(normalImage, new Point(0, 0), 100, e.Graphics);
                 drawText(ButtonText, Font, Color.FromArgb(90, 99, 107), 100, new Rectangle(new Point(0, 0), Size), e.Graphics);
-                drawImage(Resources.longButton_hover, new Point(0, 0), transparency1, e.Graphics);
+                drawImage(hoverImage, new Point(0, 0), transparency1, e.Graphics);
                 drawText(ButtonText, Font, Color.FromArgb(0, 0, 0), transparency1, new Rectangle(new Point(0, 0), Size), e.Graphics);
-                drawImage(Resources.longButton_depressed, new Point(0, 0), transparency2, e.Graphics);
+                drawImage(depressedImage, new Point(0, 0), transparency2, e.Graphics);
                 drawText(ButtonText, Font, Color.FromArgb(66, 74, 107), transparency2, new Rectangle(new Point(0, 0), Size), e.Graphics);
             }
         }

@@ -9,6 +9,11 @@ namespace FSX_GUI
 {
     public partial class mediumButton : UserControl
     {
+        // The pictures are read from the resources once, not on every paint.
+        static readonly Bitmap normalImage = Properties.Resources.mediumButton_normal;
+        static readonly Bitmap hoverImage = Properties.Resources.mediumButton_hover;
+        static readonly Bitmap depressedImage = Properties.Resources.mediumButton_depressed;
+
         /// <summary>
         /// state picks the look the fade heads toward: 0 normal, 1 hover, 2 pressed. transparency1
         /// and transparency2 are the layer opacities, in percent.
@@ -85,9 +90,11 @@ namespace FSX_GUI
 		};
             float[][] newColorMatrix = array;
             ColorMatrix matrixEffect = new ColorMatrix(newColorMatrix);
-            ImageAttributes imageAttributes = new ImageAttributes();
-            imageAttributes.SetColorMatrix(matrixEffect, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
-            graphics.DrawImage(image, new Rectangle(0, 0, this.Size.Width, this.Size.Height), position.X, position.Y, this.Size.Width, this.Size.Height, GraphicsUnit.Pixel, imageAttributes);
+            using (ImageAttributes imageAttributes = new ImageAttributes())
+            {
+                imageAttributes.SetColorMatrix(matrixEffect, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
+                graphics.DrawImage(image, new Rectangle(0, 0, this.Size.Width, this.Size.Height), position.X, position.Y, this.Size.Width, this.Size.Height, GraphicsUnit.Pixel, imageAttributes);
+            }
         }
         /// <summary>
         /// The text is centred, inset 4 px on each side and 4 px from the bottom. Alpha is doubled,
@@ -95,10 +102,13 @@ namespace FSX_GUI
         /// </summary>
         public void drawText(string text, Font font, Color color, int alpha, Rectangle region, Graphics graphics)
         {
-            StringFormat stringFormat = new StringFormat();
-            stringFormat.Alignment = StringAlignment.Center;
-            stringFormat.LineAlignment = StringAlignment.Center;
-            graphics.DrawString(text, font, new SolidBrush(Color.FromArgb((int)(2 * alpha), (int)color.R, (int)color.G, (int)color.B)), new Rectangle(region.X + 4, region.Y, region.Width - 8, region.Height - 4), stringFormat);
+            using (StringFormat stringFormat = new StringFormat())
+            using (SolidBrush textBrush = new SolidBrush(Color.FromArgb((int)(2 * alpha), (int)color.R, (int)color.G, (int)color.B)))
+            {
+                stringFormat.Alignment = StringAlignment.Center;
+                stringFormat.LineAlignment = StringAlignment.Center;
+                graphics.DrawString(text, font, textBrush, new Rectangle(region.X + 4, region.Y, region.Width - 8, region.Height - 4), stringFormat);
+            }
         }
 
         private void mediumButton_MouseEnter(object sender, EventArgs e)
@@ -133,13 +143,13 @@ namespace FSX_GUI
             // are painted over it.
             drawText(ButtonText, Font, Color.FromArgb(153, 158, 187), 100, new Rectangle(new Point(0, 0), this.Size), e.Graphics);
             if (this.Enabled == true) {
-                drawImage(Properties.Resources.mediumButton_normal, new Point(0, 0), 100, e.Graphics);
+                drawImage(normalImage, new Point(0, 0), 100, e.Graphics);
                 drawText(ButtonText, Font, Color.FromArgb(90, 99, 107), 100, new Rectangle(new Point(0, 0), this.Size), e.Graphics);
                 // Each layer's label is drawn right after its image at the same opacity, so the
                 // text colour fades with the image.
-                drawImage(Properties.Resources.mediumButton_hover, new Point(0, 0), transparency1, e.Graphics);
+                drawImage(hoverImage, new Point(0, 0), transparency1, e.Graphics);
                 drawText(ButtonText, Font, Color.Black, transparency1, new Rectangle(new Point(0, 0), this.Size), e.Graphics);
-                drawImage(Properties.Resources.mediumButton_depressed, new Point(0, 0), transparency2, e.Graphics);
+                drawImage(depressedImage, new Point(0, 0), transparency2, e.Graphics);
                 drawText(ButtonText, Font, Color.FromArgb(66, 74, 107), transparency2, new Rectangle(new Point(0, 0), this.Size), e.Graphics);
             }
         }

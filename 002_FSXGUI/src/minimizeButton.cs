@@ -8,6 +8,11 @@ namespace FSX_GUI
 {
     public partial class minimizeButton : UserControl
     {
+        // The pictures are read from the resources once, not on every paint.
+        static readonly Bitmap normalImage = Properties.Resources.minimizeButton_normal;
+        static readonly Bitmap hoverImage = Properties.Resources.minimizeButton_hover;
+        static readonly Bitmap depressedImage = Properties.Resources.minimizeButton_depressed;
+
         /// <summary>
         /// state picks the look the fade heads toward: 0 normal, 1 hover, 2 pressed. transparency1
         /// and transparency2 are the opacities of the hover and pressed layers, in percent.
@@ -69,9 +74,11 @@ namespace FSX_GUI
 		};
             float[][] newColorMatrix = array;
             ColorMatrix matrixEffect = new ColorMatrix(newColorMatrix);
-            ImageAttributes imageAttributes = new ImageAttributes();
-            imageAttributes.SetColorMatrix(matrixEffect, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
-            graphics.DrawImage(image, new Rectangle(0, 0, this.Size.Width, this.Size.Height), position.X, position.Y, this.Size.Width, this.Size.Height, GraphicsUnit.Pixel, imageAttributes);
+            using (ImageAttributes imageAttributes = new ImageAttributes())
+            {
+                imageAttributes.SetColorMatrix(matrixEffect, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
+                graphics.DrawImage(image, new Rectangle(0, 0, this.Size.Width, this.Size.Height), position.X, position.Y, this.Size.Width, this.Size.Height, GraphicsUnit.Pixel, imageAttributes);
+            }
         }
 
         private void minimizeButton_MouseEnter(object sender, EventArgs e)
@@ -103,9 +110,9 @@ namespace FSX_GUI
         private void minimizeButton_Paint(object sender, PaintEventArgs e)
         {
             // The pressed layer is painted last so that it covers the hover layer.
-            drawImage(Properties.Resources.minimizeButton_normal, new Point(0, 0), 100f, e.Graphics);
-            drawImage(Properties.Resources.minimizeButton_hover, new Point(0, 0), transparency1, e.Graphics);
-            drawImage(Properties.Resources.minimizeButton_depressed, new Point(0, 0), transparency2, e.Graphics);
+            drawImage(normalImage, new Point(0, 0), 100f, e.Graphics);
+            drawImage(hoverImage, new Point(0, 0), transparency1, e.Graphics);
+            drawImage(depressedImage, new Point(0, 0), transparency2, e.Graphics);
         }
 
         /// <summary>

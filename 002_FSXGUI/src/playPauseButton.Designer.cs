@@ -6,6 +6,14 @@ namespace FSX_GUI
     using System.Windows.Forms;
     public class playPauseButton : System.Windows.Forms.UserControl
     {
+        // The pictures are read from the resources once, not on every paint.
+        static readonly Bitmap playNormalImage = global::FSX_GUI.Properties.Resources.playButton_normal;
+        static readonly Bitmap playHoverImage = global::FSX_GUI.Properties.Resources.playButton_hover;
+        static readonly Bitmap playDepressedImage = global::FSX_GUI.Properties.Resources.playButton_depressed;
+        static readonly Bitmap pauseNormalImage = global::FSX_GUI.Properties.Resources.pauseButton_normal;
+        static readonly Bitmap pauseHoverImage = global::FSX_GUI.Properties.Resources.pauseButton_hover;
+        static readonly Bitmap pauseDepressedImage = global::FSX_GUI.Properties.Resources.pauseButton_depressed;
+
         /// <summary> 
         /// Required designer variable.
         /// </summary>
@@ -85,9 +93,10 @@ namespace FSX_GUI
                                         new float[] {0, 0, 0, transparency/100, 0},
                                         new float[] {0, 0, 0, 0, 1}};
             ColorMatrix clrMatrix = new ColorMatrix(ptsArray);
-            ImageAttributes imgAttributes = new ImageAttributes();
-            imgAttributes.SetColorMatrix(clrMatrix, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
-            graphics.DrawImage(image, new Rectangle(0, 0, Size.Width, Size.Height), position.X, position.Y, Size.Width, Size.Height, GraphicsUnit.Pixel, imgAttributes);
+            using (ImageAttributes imgAttributes = new ImageAttributes()) {
+                imgAttributes.SetColorMatrix(clrMatrix, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
+                graphics.DrawImage(image, new Rectangle(0, 0, Size.Width, Size.Height), position.X, position.Y, Size.Width, Size.Height, GraphicsUnit.Pixel, imgAttributes);
+            }
         }
 
         private void playPauseButton_MouseEnter(object sender, EventArgs e) {
@@ -116,12 +125,12 @@ namespace FSX_GUI
 
         private void playPauseButton_Paint(object sender, PaintEventArgs e) {
             if (Enabled) {
-                drawImage(global::FSX_GUI.Properties.Resources.playButton_normal, new Point(0, 0), 100, e.Graphics);
-                drawImage(global::FSX_GUI.Properties.Resources.playButton_hover, new Point(0, 0), transparency1, e.Graphics);
-                drawImage(global::FSX_GUI.Properties.Resources.playButton_depressed, new Point(0, 0), transparency2, e.Graphics);
-                drawImage(global::FSX_GUI.Properties.Resources.pauseButton_normal, new Point(0, 0), transparency3, e.Graphics);
-                drawImage(global::FSX_GUI.Properties.Resources.pauseButton_hover, new Point(0, 0), Convert.ToInt16(transparency4*transparency3/100), e.Graphics);
-                drawImage(global::FSX_GUI.Properties.Resources.pauseButton_depressed, new Point(0, 0), Convert.ToInt16(transparency5 * transparency3 / 100), e.Graphics);
+                drawImage(playNormalImage, new Point(0, 0), 100, e.Graphics);
+                drawImage(playHoverImage, new Point(0, 0), transparency1, e.Graphics);
+                drawImage(playDepressedImage, new Point(0, 0), transparency2, e.Graphics);
+                drawImage(pauseNormalImage, new Point(0, 0), transparency3, e.Graphics);
+                drawImage(pauseHoverImage, new Point(0, 0), Convert.ToInt16(transparency4*transparency3/100), e.Graphics);
+                drawImage(pauseDepressedImage, new Point(0, 0), Convert.ToInt16(transparency5 * transparency3 / 100), e.Graphics);
             }
         }
 

@@ -163,9 +163,11 @@ namespace FSX_GUI
                                                new float[] {0, 0, 0, transparency/100, 0},
                                                new float[] {0, 0, 0, 0, 1}};
             ColorMatrix colorMatrix = new ColorMatrix(matrix);
-            ImageAttributes attributes = new ImageAttributes();
-            attributes.SetColorMatrix(colorMatrix, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
-            graphics.DrawImage(image, new Rectangle(0, 0, Size.Width, Size.Height), position.X, position.Y, Size.Width, Size.Height, GraphicsUnit.Pixel, attributes);
+            using (ImageAttributes attributes = new ImageAttributes())
+            {
+                attributes.SetColorMatrix(colorMatrix, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
+                graphics.DrawImage(image, new Rectangle(0, 0, Size.Width, Size.Height), position.X, position.Y, Size.Width, Size.Height, GraphicsUnit.Pixel, attributes);
+            }
         }
 
         /// <summary>
@@ -229,15 +231,16 @@ namespace FSX_GUI
 
         /// <summary>
         /// Starts a cross-fade to the current layers. If the previous fade had finished, the
-        /// overlay becomes the base as it is. Otherwise the half-faded overlay is first flattened
-        /// onto the base, so the new fade starts from what is on screen. Clearing the offsets
-        /// returns a strip to frame 0.
+        /// overlay becomes the base as it is, and the old base is disposed. Otherwise the
+        /// half-faded overlay is first flattened onto the base, so the new fade starts from what is
+        /// on screen. Clearing the offsets returns a strip to frame 0.
         /// </summary>
         public void updateAnimation()
         {
             timer1.Enabled = true;
             if (overlayingTransparency == 100)
             {
+                underlyingImage.Dispose();
                 underlyingImage = overlayingImage;
             }
             else
@@ -266,30 +269,37 @@ namespace FSX_GUI
         /// <summary>
         /// Requires _Image3: the overlay is copied from it, so a strip keeps its full width, and it
         /// is drawn without a null check. Layer order is fixed: back image at full opacity, then
-        /// layers 1, 2 and 3 at their own opacities.
+        /// layers 1, 2 and 3 at their own opacities, in every 320-pixel frame of a strip, each with
+        /// its own frame of layer 3. An old overlay that is not the base is disposed.
         /// </summary>
         public void renderNextImage()
         {
             if (_Image3 != null)
             {
+                if (overlayingImage != underlyingImage) overlayingImage.Dispose();
                 overlayingImage = new Bitmap(_Image3);
             }
 
             Graphics g = Graphics.FromImage(overlayingImage);
 
-            if (_BackImage != null)
+            for (int frame = 0; frame * 320 < overlayingImage.Width; frame++)
             {
-                g.DrawImage(_BackImage, new Point(0, 0));
+                g.ResetTransform();
+                g.TranslateTransform(frame * 320, 0);
+                if (_BackImage != null)
+                {
+                    g.DrawImage(_BackImage, new Point(0, 0));
+                }
+                if (_Image1 != null)
+                {
+                    drawImage(_Image1, new Point(0, 0), _ImageTransparency1, g);
+                }
+                if (_Image2 != null)
+                {
+                    drawImage(_Image2, new Point(0, 0), _ImageTransparency2, g);
+                }
+                drawImage(_Image3, new Point(frame * 320, 0), _ImageTransparency3, g);
             }
-            if (_Image1 != null)
-            {
-                drawImage(_Image1, new Point(0, 0), _ImageTransparency1, g);
-            }
-            if (_Image2 != null)
-            {
-                drawImage(_Image2, new Point(0, 0), _ImageTransparency2, g);
-            }
-            drawImage(_Image3, new Point(0, 0), _ImageTransparency3, g);
             g.Dispose();
         }
 

@@ -8,6 +8,10 @@ namespace FSX_GUI
     using System.Windows.Forms;
     public class profileBox : System.Windows.Forms.UserControl
     {
+        // The pictures are read from the resources once, not on every paint.
+        static readonly Bitmap normalImage = global::FSX_GUI.Properties.Resources.profileBox_normal;
+        static readonly Bitmap depressedImage = global::FSX_GUI.Properties.Resources.profileBox_depressed;
+
         /// <summary> 
         /// Required designer variable.
         /// </summary>
@@ -114,9 +118,12 @@ namespace FSX_GUI
             set { _File = value; }
         }
 
+        /// <summary>
+        /// Setting the text starts the timer, which fades the new text in and stops at rest.
+        /// </summary>
         public string ButtonText {
             get { return Text; }
-            set { Text = value; }
+            set { Text = value; timer1.Enabled = true; }
         }
 
         public string ActualText {
@@ -172,16 +179,19 @@ namespace FSX_GUI
                                         new float[] {0, 0, 0, transparency/100, 0},
                                         new float[] {0, 0, 0, 0, 1}};
             ColorMatrix clrMatrix = new ColorMatrix(ptsArray);
-            ImageAttributes imgAttributes = new ImageAttributes();
-            imgAttributes.SetColorMatrix(clrMatrix, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
-            graphics.DrawImage(image, new Rectangle(0, 0, Size.Width, Size.Height), position.X, position.Y, Size.Width, Size.Height, GraphicsUnit.Pixel, imgAttributes);
+            using (ImageAttributes imgAttributes = new ImageAttributes()) {
+                imgAttributes.SetColorMatrix(clrMatrix, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
+                graphics.DrawImage(image, new Rectangle(0, 0, Size.Width, Size.Height), position.X, position.Y, Size.Width, Size.Height, GraphicsUnit.Pixel, imgAttributes);
+            }
         }
 
         public void drawText(string text, Font font, Color color, int alpha, Rectangle region, Graphics graphics) {
-            StringFormat format = new StringFormat();
-            format.Alignment = StringAlignment.Near;
-            format.LineAlignment = StringAlignment.Near;
-            graphics.DrawString(text, font, new SolidBrush(Color.FromArgb(2 * alpha, color.R, color.G, color.B)), new Rectangle(region.X, region.Y, region.Width, region.Height - 4), format);
+            using (StringFormat format = new StringFormat())
+            using (SolidBrush textBrush = new SolidBrush(Color.FromArgb(2 * alpha, color.R, color.G, color.B))) {
+                format.Alignment = StringAlignment.Near;
+                format.LineAlignment = StringAlignment.Near;
+                graphics.DrawString(text, font, textBrush, new Rectangle(region.X, region.Y, region.Width, region.Height - 4), format);
+            }
         }
 
         public void updateList() {
@@ -259,8 +269,8 @@ namespace FSX_GUI
 
         private void profileBox_Paint(object sender, PaintEventArgs e) {
             e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
-            drawImage(global::FSX_GUI.Properties.Resources.profileBox_normal, new Point(0, 0), 100, e.Graphics);
-            drawImage(global::FSX_GUI.Properties.Resources.profileBox_depressed, new Point(0, 0), transparency1, e.Graphics);
+            drawImage(normalImage, new Point(0, 0), 100, e.Graphics);
+            drawImage(depressedImage, new Point(0, 0), transparency1, e.Graphics);
             drawImage(shownIcon, new Point(-3, -3), transparency2, e.Graphics);
             drawText(shownText, this.Font, this.ForeColor, transparency2, new Rectangle(new Point(20, 4), new Size(238, 22)), e.Graphics);
         }
@@ -277,14 +287,14 @@ namespace FSX_GUI
                 case 0:
                     if (transparency1 > 0) {
                         transparency1 -= 10;
+                        refreshVisual = true;
                     }
-                    refreshVisual = true;
                     break;
                 case 1:
                     if (transparency1 < 100) {
                         transparency1 += 20;
+                        refreshVisual = true;
                     }
-                    refreshVisual = true;
                     break;
             }
             if (ButtonText != shownText) {
@@ -295,13 +305,15 @@ namespace FSX_GUI
             }
             if (transparency2 == 0) {
                 shownText = ButtonText;
+                // The icon faded out is disposed, as nothing draws it again.
+                if (shownIcon != _Icon) shownIcon.Dispose();
                 shownIcon = _Icon;
             }
             if (ButtonText == shownText) {
                 if (transparency2 < 100) {
                     transparency2 += 10;
+                    refreshVisual = true;
                 }
-                refreshVisual = true;
             }
             if (refreshVisual) {
                 Refresh();
@@ -339,6 +351,8 @@ namespace FSX_GUI
                     ButtonText += "...";
                 }
                 _File = e.ClickedItem.Text;
+                // The old icon is disposed unless it is still shown.
+                if (_Icon != shownIcon) _Icon.Dispose();
                 _Icon = new Bitmap(e.ClickedItem.Image);
                 OnProfileChanged(new System.EventArgs());
             }

@@ -15,6 +15,11 @@ namespace FSX_GUI
     /// </summary>
     public class radioButton : UserControl
     {
+        // The pictures are read from the resources once, not on every paint.
+        static readonly Bitmap normalImage = Resources.radioButton_normal;
+        static readonly Bitmap depressedImage = Resources.radioButton_depressed;
+        static readonly Bitmap checkedImage = Resources.radioButton_checked;
+
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.Timer timer1;
 
@@ -101,11 +106,13 @@ namespace FSX_GUI
                                     new float[] {0, 0, 0, 0, 1}
                                };
             ColorMatrix colorMatrix = new ColorMatrix(ptsArray);
-            ImageAttributes imageAttributes = new ImageAttributes();
-            imageAttributes.SetColorMatrix(colorMatrix, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
-            graphics.DrawImage(image, new Rectangle(0, 0, this.Size.Width, this.Size.Height),
-                              position.X, position.Y, this.Size.Width, this.Size.Height, GraphicsUnit.Pixel,
-                              imageAttributes);
+            using (ImageAttributes imageAttributes = new ImageAttributes())
+            {
+                imageAttributes.SetColorMatrix(colorMatrix, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
+                graphics.DrawImage(image, new Rectangle(0, 0, this.Size.Width, this.Size.Height),
+                                  position.X, position.Y, this.Size.Width, this.Size.Height, GraphicsUnit.Pixel,
+                                  imageAttributes);
+            }
         }
 
         /// <summary>
@@ -115,10 +122,13 @@ namespace FSX_GUI
         /// </summary>
         public void drawText(string text, Font font, Color color, int alpha, Rectangle region, Graphics graphics)
         {
-            StringFormat strFormat = new StringFormat();
-            strFormat.Alignment = StringAlignment.Near;
-            strFormat.LineAlignment = StringAlignment.Center;
-            graphics.DrawString(text,font,new SolidBrush(Color.FromArgb(2 * alpha, color.R, color.G, color.B)), new Rectangle(region.X,region.Y,region.Width,region.Height-4), strFormat);
+            using (StringFormat strFormat = new StringFormat())
+            using (SolidBrush textBrush = new SolidBrush(Color.FromArgb(2 * alpha, color.R, color.G, color.B)))
+            {
+                strFormat.Alignment = StringAlignment.Near;
+                strFormat.LineAlignment = StringAlignment.Center;
+                graphics.DrawString(text,font,textBrush, new Rectangle(region.X,region.Y,region.Width,region.Height-4), strFormat);
+            }
         }
 
         private void radioButton_MouseEnter(object sender, EventArgs e)
@@ -140,10 +150,10 @@ namespace FSX_GUI
         private void radioButton_Paint(object sender, PaintEventArgs e)
         {
             e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
-            drawImage(Resources.radioButton_normal, new Point(0, 0), transparency1, e.Graphics);
+            drawImage(normalImage, new Point(0, 0), transparency1, e.Graphics);
             drawText(ButtonText, Font, Color.FromArgb(57, 90, 99), 100, new Rectangle(new Point(22, 1), Size), e.Graphics);
-            drawImage(Resources.radioButton_depressed, new Point(0, 0), transparency1, e.Graphics);
-            drawImage(Resources.radioButton_checked, new Point(0, 0), transparency2, e.Graphics);
+            drawImage(depressedImage, new Point(0, 0), transparency1, e.Graphics);
+            drawImage(checkedImage, new Point(0, 0), transparency2, e.Graphics);
         }
 
         /// <summary>

@@ -6,6 +6,11 @@ namespace FSX_GUI
     using System.Windows.Forms;
     public class smallButton : System.Windows.Forms.UserControl
     {
+        // The pictures are read from the resources once, not on every paint.
+        static readonly Bitmap normalImage = global::FSX_GUI.Properties.Resources.smallButton_normal;
+        static readonly Bitmap hoverImage = global::FSX_GUI.Properties.Resources.smallButton_hover;
+        static readonly Bitmap depressedImage = global::FSX_GUI.Properties.Resources.smallButton_depressed;
+
         /// <summary> 
         /// Required designer variable.
         /// </summary>
@@ -90,16 +95,19 @@ namespace FSX_GUI
                                         new float[] {0, 0, 0, transparency/100, 0},
                                         new float[] {0, 0, 0, 0, 1}};
             ColorMatrix clrMatrix = new ColorMatrix(ptsArray);
-            ImageAttributes imgAttributes = new ImageAttributes();
-            imgAttributes.SetColorMatrix(clrMatrix, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
-            graphics.DrawImage(image, new Rectangle(0, 0, Size.Width, Size.Height), position.X, position.Y, Size.Width, Size.Height, GraphicsUnit.Pixel, imgAttributes);
+            using (ImageAttributes imgAttributes = new ImageAttributes()) {
+                imgAttributes.SetColorMatrix(clrMatrix, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
+                graphics.DrawImage(image, new Rectangle(0, 0, Size.Width, Size.Height), position.X, position.Y, Size.Width, Size.Height, GraphicsUnit.Pixel, imgAttributes);
+            }
         }
 
         public void drawText(string text, Font font, Color color, int alpha, Rectangle region, Graphics graphics) {
-            StringFormat format = new StringFormat();
-            format.Alignment = StringAlignment.Center;
-            format.LineAlignment = StringAlignment.Center;
-            graphics.DrawString(text, font, new SolidBrush(Color.FromArgb(2*alpha, color.R, color.G, color.B)), new Rectangle(region.X, region.Y, region.Width, region.Height - 4), format);
+            using (StringFormat format = new StringFormat())
+            using (SolidBrush textBrush = new SolidBrush(Color.FromArgb(2*alpha, color.R, color.G, color.B))) {
+                format.Alignment = StringAlignment.Center;
+                format.LineAlignment = StringAlignment.Center;
+                graphics.DrawString(text, font, textBrush, new Rectangle(region.X, region.Y, region.Width, region.Height - 4), format);
+            }
         }
 
         private void smallButton_MouseEnter(object sender, EventArgs e) {
@@ -128,11 +136,11 @@ namespace FSX_GUI
             drawText(ButtonText, this.Font, Color.FromArgb(153, 158, 187), 100, new Rectangle(new Point(0, 0), this.Size), e.Graphics);
             // draw full images
             if (Enabled) {
-            drawImage(global::FSX_GUI.Properties.Resources.smallButton_normal, new Point(0, 0), 100, e.Graphics);
+            drawImage(normalImage, new Point(0, 0), 100, e.Graphics);
             drawText(ButtonText, this.Font, Color.FromArgb(90, 99, 107), 100, new Rectangle(new Point(0, 0), this.Size), e.Graphics);
-            drawImage(global::FSX_GUI.Properties.Resources.smallButton_hover, new Point(0, 0), transparency1, e.Graphics);
+            drawImage(hoverImage, new Point(0, 0), transparency1, e.Graphics);
             drawText(ButtonText, this.Font, Color.Black, transparency1, new Rectangle(new Point(0, 0), this.Size), e.Graphics);
-            drawImage(global::FSX_GUI.Properties.Resources.smallButton_depressed, new Point(0, 0), transparency2, e.Graphics);
+            drawImage(depressedImage, new Point(0, 0), transparency2, e.Graphics);
             drawText(ButtonText, this.Font, Color.FromArgb(66, 74, 107), transparency2, new Rectangle(new Point(0, 0), this.Size), e.Graphics);
             }
         }

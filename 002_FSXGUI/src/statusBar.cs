@@ -79,11 +79,14 @@ namespace FSX_GUI
         /// </summary>
         public void drawText(string text, Font font, Color color, int alpha, Rectangle region, Graphics graphics)
         {
-            StringFormat format = new StringFormat();
-            format.Alignment = StringAlignment.Near;
-            format.LineAlignment = StringAlignment.Near;
-            graphics.DrawString(text, font, new SolidBrush(Color.FromArgb(2 * alpha, color.R, color.G, color.B)),
-                new Rectangle(region.X, region.Y, region.Width, region.Height - 4), format);
+            using (StringFormat format = new StringFormat())
+            using (SolidBrush textBrush = new SolidBrush(Color.FromArgb(2 * alpha, color.R, color.G, color.B)))
+            {
+                format.Alignment = StringAlignment.Near;
+                format.LineAlignment = StringAlignment.Near;
+                graphics.DrawString(text, font, textBrush,
+                    new Rectangle(region.X, region.Y, region.Width, region.Height - 4), format);
+            }
         }
 
         private void statusBar_Paint(object sender, PaintEventArgs e)

@@ -8,6 +8,11 @@ namespace FSX_GUI
 {
     public partial class topButton : UserControl
     {
+        // The pictures are read from the resources once, not on every paint.
+        static readonly Bitmap normalImage = Properties.Resources.topButton_normal;
+        static readonly Bitmap hoverImage = Properties.Resources.topButton_hover;
+        static readonly Bitmap depressedImage = Properties.Resources.topButton_depressed;
+
         /// <summary>
         /// 0 resting, 1 hovered, 2 pressed. Each tick moves transparency1 and transparency2
         /// (percent, 0 to 100) towards the look of this state.
@@ -55,23 +60,27 @@ namespace FSX_GUI
                 new float[] {0, 0, 0, transparency/ 100.0f, 0},
                 new float[] {0, 0, 0, 0, 1} }; 
             ColorMatrix colorMatrix = new ColorMatrix(ptsArray);
-            ImageAttributes imageAttrs = new ImageAttributes();
-            imageAttrs.SetColorMatrix(colorMatrix, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
-            graphics.DrawImage(image, new Rectangle(0, 0, this.Size.Width, this.Size.Height), position.X, position.Y, this.Size.Width, this.Size.Height, GraphicsUnit.Pixel, imageAttrs);
+            using (ImageAttributes imageAttrs = new ImageAttributes())
+            {
+                imageAttrs.SetColorMatrix(colorMatrix, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
+                graphics.DrawImage(image, new Rectangle(0, 0, this.Size.Width, this.Size.Height), position.X, position.Y, this.Size.Width, this.Size.Height, GraphicsUnit.Pixel, imageAttrs);
+            }
         }
 
         public void drawText(string text, Font font, Color color, int alpha, Rectangle region, Graphics graphics)
         {
-            StringFormat format = new StringFormat();
-            format.Alignment = StringAlignment.Center;
-            format.LineAlignment = StringAlignment.Center;
-            // Taking four pixels off the bottom lifts the centred caption by two. At height 22 the
-            // text centres on y 9 rather than 11.
-            Rectangle squeezed = new Rectangle(region.X, region.Y, region.Width, region.Height - 4);
-            // Alpha is doubled, so 100 gives 200. Color.FromArgb throws above 255, which limits
-            // alpha to 127.
-            Brush textBrush = new SolidBrush(Color.FromArgb(2 * alpha, color.R, color.G, color.B));
-            graphics.DrawString(text, font, textBrush, squeezed, format);
+            using (StringFormat format = new StringFormat())
+            {
+                format.Alignment = StringAlignment.Center;
+                format.LineAlignment = StringAlignment.Center;
+                // Taking four pixels off the bottom lifts the centred caption by two. At height 22
+                // the text centres on y 9 rather than 11.
+                Rectangle squeezed = new Rectangle(region.X, region.Y, region.Width, region.Height - 4);
+                // Alpha is doubled, so 100 gives 200. Color.FromArgb throws above 255, which limits
+                // alpha to 127.
+                using (Brush textBrush = new SolidBrush(Color.FromArgb(2 * alpha, color.R, color.G, color.B)))
+                    graphics.DrawString(text, font, textBrush, squeezed, format);
+            }
         }
 
 
@@ -106,13 +115,13 @@ namespace FSX_GUI
             e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
             // Order matters: each caption sits on its own artwork and is covered by the next
             // layer. While transparency1 is 0, the resting look comes from BackgroundImage.
-            drawImage(Properties.Resources.topButton_normal, new Point(0, 0), transparency1, e.Graphics);
+            drawImage(normalImage, new Point(0, 0), transparency1, e.Graphics);
             // Drawn at alpha 200 in every state, so the caption shows at rest.
             drawText(ButtonText, this.Font, Color.FromArgb(90, 99, 107), 100, new Rectangle(new Point(0, 0), this.Size), e.Graphics);
-            drawImage(Properties.Resources.topButton_hover, new Point(0, 0), transparency1, e.Graphics);
+            drawImage(hoverImage, new Point(0, 0), transparency1, e.Graphics);
             // The black and the pressed captions fade together with their layers.
             drawText(ButtonText, this.Font, Color.Black, transparency1, new Rectangle(new Point(0, 0), this.Size), e.Graphics);
-            drawImage(Properties.Resources.topButton_depressed, new Point(0, 0), transparency2, e.Graphics);
+            drawImage(depressedImage, new Point(0, 0), transparency2, e.Graphics);
             drawText(ButtonText, this.Font, Color.FromArgb(66, 74, 107), transparency2, new Rectangle(new Point(0, 0), this.Size), e.Graphics);
         }
 

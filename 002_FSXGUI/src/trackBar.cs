@@ -11,6 +11,13 @@ namespace FSX_GUI
 {
     public partial class trackBar : UserControl
     {
+        // The pictures are read from the resources once, not on every paint.
+        static readonly Bitmap normalImage = Properties.Resources.trackBar_normal;
+        static readonly Bitmap depressedImage = Properties.Resources.trackBar_depressed;
+        static readonly Bitmap amountImage = Properties.Resources.trackBar_amount;
+        static readonly Bitmap thumbNormalImage = Properties.Resources.trackBarThumb_normal;
+        static readonly Bitmap thumbDepressedImage = Properties.Resources.trackBarThumb_depressed;
+
         /// <summary>
         /// Holds the ValueChanged subscribers. Adding and removing are synchronized on the
         /// instance.
@@ -134,18 +141,23 @@ namespace FSX_GUI
 		};
             float[][] newColorMatrix = array;
             ColorMatrix matrixEffect = new ColorMatrix(newColorMatrix);
-            ImageAttributes imageAttributes = new ImageAttributes();
-            imageAttributes.SetColorMatrix(matrixEffect, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
-            graphics.DrawImage(image, new Rectangle(0, 0, this.Size.Width, this.Size.Height), position.X, position.Y, this.Size.Width, this.Size.Height, GraphicsUnit.Pixel, imageAttributes);
+            using (ImageAttributes imageAttributes = new ImageAttributes())
+            {
+                imageAttributes.SetColorMatrix(matrixEffect, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
+                graphics.DrawImage(image, new Rectangle(0, 0, this.Size.Width, this.Size.Height), position.X, position.Y, this.Size.Width, this.Size.Height, GraphicsUnit.Pixel, imageAttributes);
+            }
         }
         public void drawText(string text, Font font, Color color, int alpha, Rectangle region, Graphics graphics)
         {
-            StringFormat stringFormat = new StringFormat();
-            stringFormat.Alignment = StringAlignment.Near;
-            stringFormat.LineAlignment = StringAlignment.Near;
-            // Alpha is doubled, so alpha must stay within 0–127. Above that, Color.FromArgb
-            // throws.
-            graphics.DrawString(text, font, new SolidBrush(Color.FromArgb((int)(2 * alpha), (int)color.R, (int)color.G, (int)color.B)), new Rectangle(region.X, region.Y, region.Width, region.Height - 4), stringFormat);
+            using (StringFormat stringFormat = new StringFormat())
+            using (SolidBrush textBrush = new SolidBrush(Color.FromArgb((int)(2 * alpha), (int)color.R, (int)color.G, (int)color.B)))
+            {
+                stringFormat.Alignment = StringAlignment.Near;
+                stringFormat.LineAlignment = StringAlignment.Near;
+                // Alpha is doubled, so alpha must stay within 0–127. Above that, Color.FromArgb
+                // throws.
+                graphics.DrawString(text, font, textBrush, new Rectangle(region.X, region.Y, region.Width, region.Height - 4), stringFormat);
+            }
         }
 
         private void trackBar_Load(object sender, EventArgs e)
@@ -244,16 +256,18 @@ namespace FSX_GUI
         {
             e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
             // A source offset of −13 places the bar images 13 px down the control.
-            drawImage(Properties.Resources.trackBar_normal, new Point(0, -13), 100, e.Graphics);
-            drawImage(Properties.Resources.trackBar_depressed, new Point(0, -13), transparency1, e.Graphics);
+            drawImage(normalImage, new Point(0, -13), 100, e.Graphics);
+            drawImage(depressedImage, new Point(0, -13), transparency1, e.Graphics);
 
-            TextureBrush mask = new TextureBrush(Properties.Resources.trackBar_amount);
-            // The filled part runs from x = 9 to the thumb and grows as ThumbX grows.
-            e.Graphics.FillRectangle(mask, 9, 21, Convert.ToInt16(ThumbX) + 2, 7);
+            using (TextureBrush mask = new TextureBrush(amountImage))
+            {
+                // The filled part runs from x = 9 to the thumb and grows as ThumbX grows.
+                e.Graphics.FillRectangle(mask, 9, 21, Convert.ToInt16(ThumbX) + 2, 7);
+            }
 
             // The thumb image lands at ThumbX + 4, which matches the hit test in MouseDown.
-            drawImage(Properties.Resources.trackBarThumb_normal, new Point(Convert.ToInt16(-ThumbX) - 4, -13), 100, e.Graphics);
-            drawImage(Properties.Resources.trackBarThumb_depressed, new Point(Convert.ToInt16(-ThumbX) - 4, -13), transparency1, e.Graphics);
+            drawImage(thumbNormalImage, new Point(Convert.ToInt16(-ThumbX) - 4, -13), 100, e.Graphics);
+            drawImage(thumbDepressedImage, new Point(Convert.ToInt16(-ThumbX) - 4, -13), transparency1, e.Graphics);
 
             // Double shows twice the value, and non-percentage shows a 1-based count. For example,
             // value 4 shows "8%" or 9.
