@@ -47,48 +47,12 @@ namespace FSX_GUI
         /// </summary>
         public void drawImage(Bitmap image, Point position, float transparency, Graphics graphics)
         {
-            float[][] array = new float[5][];
-            array[0] = new float[]
-		{
-			1f,
-			0f,
-			0f,
-			0f,
-			0f
-		};
-            array[1] = new float[]
-		{
-			0f,
-			1f,
-			0f,
-			0f,
-			0f
-		};
-            array[2] = new float[]
-		{
-			0f,
-			0f,
-			1f,
-			0f,
-			0f
-		};
-            array[3] = new float[]
-		{
-			0f,
-			0f,
-			0f,
-			transparency / 100f,
-			0f
-		};
-            array[4] = new float[]
-		{
-			0f,
-			0f,
-			0f,
-			0f,
-			1f
-		};
-            float[][] newColorMatrix = array;
+            float[][] newColorMatrix = {
+                new float[] {1, 0, 0, 0, 0},
+                new float[] {0, 1, 0, 0, 0},
+                new float[] {0, 0, 1, 0, 0},
+                new float[] {0, 0, 0, transparency / 100f, 0},
+                new float[] {0, 0, 0, 0, 1}};
             ColorMatrix matrixEffect = new ColorMatrix(newColorMatrix);
             using (ImageAttributes imageAttributes = new ImageAttributes())
             {
@@ -103,7 +67,7 @@ namespace FSX_GUI
         public void drawText(string text, Font font, Color color, int alpha, Rectangle region, Graphics graphics)
         {
             using (StringFormat stringFormat = new StringFormat())
-            using (SolidBrush textBrush = new SolidBrush(Color.FromArgb((int)(2 * alpha), (int)color.R, (int)color.G, (int)color.B)))
+            using (SolidBrush textBrush = new SolidBrush(Color.FromArgb(2 * alpha, color.R, color.G, color.B)))
             {
                 stringFormat.Alignment = StringAlignment.Center;
                 stringFormat.LineAlignment = StringAlignment.Center;

@@ -31,48 +31,12 @@ namespace FSX_GUI
         /// </summary>
         public void drawImage(Bitmap image, Point position, float transparency, Graphics graphics)
         {
-            float[][] array = new float[5][];
-            array[0] = new float[]
-		{
-			1f,
-			0f,
-			0f,
-			0f,
-			0f
-		};
-            array[1] = new float[]
-		{
-			0f,
-			1f,
-			0f,
-			0f,
-			0f
-		};
-            array[2] = new float[]
-		{
-			0f,
-			0f,
-			1f,
-			0f,
-			0f
-		};
-            array[3] = new float[]
-		{
-			0f,
-			0f,
-			0f,
-			transparency / 100f,
-			0f
-		};
-            array[4] = new float[]
-		{
-			0f,
-			0f,
-			0f,
-			0f,
-			1f
-		};
-            float[][] newColorMatrix = array;
+            float[][] newColorMatrix = {
+                new float[] {1, 0, 0, 0, 0},
+                new float[] {0, 1, 0, 0, 0},
+                new float[] {0, 0, 1, 0, 0},
+                new float[] {0, 0, 0, transparency / 100f, 0},
+                new float[] {0, 0, 0, 0, 1}};
             ColorMatrix matrixEffect = new ColorMatrix(newColorMatrix);
             using (ImageAttributes imageAttributes = new ImageAttributes())
             {
