@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Drawing.Drawing2D;
 using System.Drawing.Text;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
 namespace FSX_GUI
@@ -18,11 +17,6 @@ namespace FSX_GUI
         static readonly Bitmap thumbNormalImage = Properties.Resources.trackBarThumb_normal;
         static readonly Bitmap thumbDepressedImage = Properties.Resources.trackBarThumb_depressed;
 
-        /// <summary>
-        /// Holds the ValueChanged subscribers. Adding and removing are synchronized on the
-        /// instance.
-        /// </summary>
-        private EventHandler b;
         /// <summary>
         /// Captured on mouse down. On release, ValueChanged fires only if _Value differs from it.
         /// </summary>
@@ -43,19 +37,12 @@ namespace FSX_GUI
             InitializeComponent();
         }
 
-		public event EventHandler ValueChanged {
-			[MethodImpl(MethodImplOptions.Synchronized)]
-			add {
-				b = (EventHandler) System.Delegate.Combine(b, value);
-			}
-			[MethodImpl(MethodImplOptions.Synchronized)]
-			remove {
-				b = (EventHandler) System.Delegate.Remove(b, value);
-			}
-		}
-		protected virtual void OnValueChanged(EventArgs e) {
-			if (b != null) b(this, e);
-		}
+        public event EventHandler ValueChanged;
+
+        protected virtual void OnValueChanged(EventArgs e)
+        {
+            if (ValueChanged != null) ValueChanged(this, e);
+        }
 
         public int Value
         {
