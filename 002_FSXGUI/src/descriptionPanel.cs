@@ -103,14 +103,14 @@ namespace FSX_GUI
         /// </summary>
         private void timer1_Tick(object sender, EventArgs e)
         {
-            bool flag = false;
+            bool animationRunning = false;
             if (ButtonText != shownText)
             {
                 if (transparency1 > 0)
                 {
                     transparency1 -= 10;
                 }
-                flag = true;
+                animationRunning = true;
             }
 
             if (transparency1 == 0)
@@ -123,10 +123,10 @@ namespace FSX_GUI
                 if (transparency1 < 100)
                 {
                     transparency1 += 10;
-                    flag = true;
+                    animationRunning = true;
                 }
             }
-            if (flag)
+            if (animationRunning)
             {
                 Refresh();
             }

@@ -39,14 +39,14 @@ namespace FSX_GUI
         {
             // Every channel passes through unchanged except alpha, which is scaled by transparency
             // / 100. At 50 each pixel keeps half its alpha, and at 0 the picture is invisible.
-            var test = new float[][] { new float[] { 1, 0, 0, 0, 0 }, new float[] { 0, 1, 0, 0, 0 }, new float[] { 0, 0, 1, 0, 0 }, new float[] { 0, 0, 0, transparency / 100, 0 }, new float[] { 0, 0, 0, 0, 1 } };
-            var test2 = new ColorMatrix(test);
-            using (var test3 = new ImageAttributes())
+            var matrix = new float[][] { new float[] { 1, 0, 0, 0, 0 }, new float[] { 0, 1, 0, 0, 0 }, new float[] { 0, 0, 1, 0, 0 }, new float[] { 0, 0, 0, transparency / 100, 0 }, new float[] { 0, 0, 0, 0, 1 } };
+            var colorMatrix = new ColorMatrix(matrix);
+            using (var attributes = new ImageAttributes())
             {
-                test3.SetColorMatrix(test2, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
+                attributes.SetColorMatrix(colorMatrix, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
                 // Copies a control-sized area of the picture, starting at position, onto the whole
                 // control.
-                graphics.DrawImage(image, new Rectangle(0, 0, this.Size.Width, this.Size.Height), position.X, position.Y, this.Size.Width, this.Size.Height, GraphicsUnit.Pixel, test3);
+                graphics.DrawImage(image, new Rectangle(0, 0, this.Size.Width, this.Size.Height), position.X, position.Y, this.Size.Width, this.Size.Height, GraphicsUnit.Pixel, attributes);
             }
         }
 

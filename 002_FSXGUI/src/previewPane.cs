@@ -363,17 +363,17 @@ namespace FSX_GUI
         /// </summary>
         private void timer1_Tick(object sender, System.EventArgs e)
         {
-            bool flag = false;
+            bool animationRunning = false;
             if (Convert.ToInt16(imageOffset) != Convert.ToInt16(imageOffsetTarget))
             {
                 imageOffset += (imageOffsetTarget - imageOffset) / 4;
-                flag = true;
+                animationRunning = true;
             }
 
             if (overlayingTransparency < 100)
             {
                 overlayingTransparency += (100 - overlayingTransparency) / 5;
-                flag = true;
+                animationRunning = true;
             }
 
             // The fifth-step never reaches 100 exactly, so it is snapped once within 1. Paint and
@@ -383,7 +383,7 @@ namespace FSX_GUI
                 overlayingTransparency = 100;
             }
 
-            if (flag)
+            if (animationRunning)
             {
                 Refresh();
             }
