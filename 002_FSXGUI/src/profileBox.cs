@@ -200,9 +200,9 @@ namespace FSX_GUI
                     contextMenuStrip1.Items.Clear();
                     bool separator = false;
                     string[] fileNames = Directory.GetFiles(_Path);
-                    int j = fileNames.Length;
+                    int fileCount = fileNames.Length;
                     string fileName;
-                    for (int i = 0; i < j; i++) {
+                    for (int i = 0; i < fileCount; i++) {
                         IniFile Configuration = new IniFile(fileNames[i]);
                         if (Configuration.IniReadValue("profile", "class") == "fswc") {
                             fileName = fileNames[i].Remove(fileNames[i].IndexOf(".pfl"), 4);
@@ -212,7 +212,7 @@ namespace FSX_GUI
                         }
                     }
                     separator = true;
-                    for (int i = 0; i < j; i++) {
+                    for (int i = 0; i < fileCount; i++) {
                         IniFile Configuration = new IniFile(fileNames[i]);
                         if (Configuration.IniReadValue("profile", "class") == "integration") {
                             if (separator) {
@@ -226,7 +226,7 @@ namespace FSX_GUI
                         }
                     }
                     separator = true;
-                    for (int i = 0; i < j; i++) {
+                    for (int i = 0; i < fileCount; i++) {
                         IniFile Configuration = new IniFile(fileNames[i]);
                         if (Configuration.IniReadValue("profile", "class") == "fsx") {
                             if (separator) {
@@ -240,7 +240,7 @@ namespace FSX_GUI
                         }
                     }
                     separator = true;
-                    for (int i = 0; i < j; i++) {
+                    for (int i = 0; i < fileCount; i++) {
                         IniFile Configuration = new IniFile(fileNames[i]);
                         if (Configuration.IniReadValue("profile", "class") == "user") {
                             if (separator) {
