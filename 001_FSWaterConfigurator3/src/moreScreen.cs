@@ -9,7 +9,7 @@ using Ini;
 namespace FS_Water_Configurator_3 {
     public partial class moreScreen: Form {
 
-        public string appPath = Application.StartupPath.ToString() + "\\";
+        public string appPath = Application.StartupPath + "\\";
         public string fsxAppPath, fsxCfgPath, fsxShaderCachePath, fsxShaderPath;
         public int fsxShaderVersion, slideShowTimerIntervals;
         public bool firstRun;
